@@ -9,8 +9,7 @@ namespace TextGenerator {
 		private readonly Stopwatch stopwatch = new Stopwatch();
 
 		public void Start() {
-			stopwatch.Reset();
-			stopwatch.Start();
+			stopwatch.Restart();
 		}
 
 		public void Stop() {
