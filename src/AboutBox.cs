@@ -10,7 +10,7 @@ namespace TextGenerator
         {
             InitializeComponent();
 
-            // The name and version come from the assembly's attributes, which the project file sets.
+            // The name and version come from the assembly's attributes (Product is set in the project file).
             Assembly assembly = Assembly.GetExecutingAssembly();
             AssemblyProductAttribute product = (AssemblyProductAttribute)Attribute.GetCustomAttribute(assembly, typeof(AssemblyProductAttribute));
             this.Text = string.Format("About {0}", product.Product);
