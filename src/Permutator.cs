@@ -276,26 +276,27 @@ namespace TextGenerator {
 					break;
 				}
 				else {
-					// Replace all variables.
+					// Replace each variable's own symbol, the first occurrence still left, so
+					// identical variables each take their own member.
 					permutation = Pattern;
 					// Variables are replaced before references. Each reference reads the index
 					// chosen for its variable in the same row, so both kinds of symbol stay in
-					// step.
+					// step. Members go in through an evaluator, so a "$" in them stays as written.
 					for (int i1 = 0; i1 < NumberOfVariables; i1++) {
-						permutation = regexesReplacingVariables[i1].Replace(permutation, Variables[i1][indexOfEachPermutation[i, i1]]);
+						permutation = regexesReplacingVariables[i1].Replace(permutation, match => Variables[i1][indexOfEachPermutation[i, i1]], 1);
 					}
 					// Replace all references.
 					for (int i1 = 0; i1 < NumberOfReferences; i1++) {
 						// A reference with no members of its own repeats the text chosen for the
 						// referenced variable.
 						if (referenceMembers[i1].Count == 0) {
-							permutation = regexesReplacingReferences[i1].Replace(permutation, Variables[referenceIdentities[i1]][indexOfEachPermutation[i, referenceIdentities[i1]]]);
+							permutation = regexesReplacingReferences[i1].Replace(permutation, match => Variables[referenceIdentities[i1]][indexOfEachPermutation[i, referenceIdentities[i1]]]);
 						}
 						else {
 							// A reference with members maps by position. If its variable picked
 							// member k, the reference emits its own member k. The check in
 							// Initialize guarantees that both lists have the same length.
-							permutation = regexesReplacingReferences[i1].Replace(permutation, referenceMembers[i1][indexOfEachPermutation[i, referenceIdentities[i1]]]);
+							permutation = regexesReplacingReferences[i1].Replace(permutation, match => referenceMembers[i1][indexOfEachPermutation[i, referenceIdentities[i1]]]);
 						}
 					}
 					// Add permutation.

@@ -20,6 +20,8 @@ namespace TextGenerator.Tests
         [InlineData("no variables", "no variables")]
         [InlineData("[[\"say \\\"hi\\\"\"|b]]", "say \"hi\" b")]
         [InlineData("[[a|b]][[1|2]]=[[\\1]][[\\0|x|\"y z\"]]", "a1=1x a2=2x b1=1y z b2=2y z")]
+        [InlineData("[[0|1]][[0|1]][[0|1]]", "000 001 010 011 100 101 110 111")]
+        [InlineData("[[\"$0.99\"|\"$5\"|\"US$$\"]]=[[\\0|\"$0 off\"|none|x]]/[[\\0]]", "$0.99=$0 off/$0.99 $5=none/$5 US$$=x/US$$")]
         public void GeneratesEveryCombinationInOrder(string pattern, string expected)
         {
             Assert.Equal(expected, GenerateAll(pattern));
