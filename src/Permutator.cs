@@ -143,6 +143,7 @@ namespace TextGenerator {
 		private bool _addNewLine;
 		private double numberOfProcessed = 0;
 		private double numberToProcess = 0;
+		private int lastPercentageReported;
 		private string _pattern = string.Empty;
 		private List<string>[] _variables;
 		private List<string> _permutations;
@@ -265,6 +266,8 @@ namespace TextGenerator {
 			// The capacity is the exact count. After cancellation the list holds fewer entries,
 			// but it is still stored and marked as generated.
 			List<string> permutations = new List<string>(NumberOfPermutations);
+			// A run reports each percentage once, starting with the first.
+			lastPercentageReported = -1;
 			int[,] indexOfEachPermutation = Assemble();
 			string permutation;
 
@@ -304,7 +307,8 @@ namespace TextGenerator {
 					// Report progress.
 					if (Worker != null) {
 						numberOfProcessed++;
-						Worker.ReportProgress(PercentageGenerated);
+						if (PercentageGenerated != lastPercentageReported)
+							Worker.ReportProgress(lastPercentageReported = PercentageGenerated);
 					}
 				}
 			}
@@ -368,9 +372,11 @@ namespace TextGenerator {
 					// Report progress.
 					if (Worker != null) {
 						// Assemble reports NumberOfPermutations - 1 steps and Generate reports
-						// NumberOfPermutations steps. Both count against the same total.
+						// NumberOfPermutations steps. Both count against the same total, and a
+						// step that leaves the percentage as it was reports nothing.
 						numberOfProcessed++;
-						Worker.ReportProgress(PercentageGenerated);
+						if (PercentageGenerated != lastPercentageReported)
+							Worker.ReportProgress(lastPercentageReported = PercentageGenerated);
 					}
 				}
 			}

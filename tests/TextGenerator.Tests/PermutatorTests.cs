@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using Xunit;
 
@@ -61,6 +62,20 @@ namespace TextGenerator.Tests
 
             Assert.Equal(new int[,] { { 0, 7, 0 }, { 8, 10, 1 } }, indices);
             Assert.Null(Permutator.GetIndices(" "));
+        }
+
+        [Fact]
+        public void ProgressIsReportedOncePerPercentage()
+        {
+            BackgroundWorker worker = new BackgroundWorker { WorkerReportsProgress = true };
+            int reports = 0;
+            worker.ProgressChanged += (sender, e) => reports++;
+            Permutator permutator = new Permutator(false);
+
+            permutator.Initialize(worker, new DoWorkEventArgs(null), string.Concat(Enumerable.Repeat("[[a|b|c|d|e|f|g|h|i|j]]", 4)));
+            permutator.Generate();
+
+            Assert.InRange(reports, 1, 101);
         }
 
         [Fact]
