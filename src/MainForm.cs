@@ -416,13 +416,14 @@ namespace TextGenerator
             string data = string.Empty;
             try
             {
-                // Create a StreamReader for easy reading
-                StreamReader streamReader = new StreamReader(filepath);
+                // Create a StreamReader for easy reading. It is closed even when reading throws.
+                using (StreamReader streamReader = new StreamReader(filepath))
+                {
+                    // Read the stream into a string
+                    data = streamReader.ReadToEnd();
 
-                // Read the stream into a string
-                data = streamReader.ReadToEnd();
-
-                streamReader.Close();
+                    streamReader.Close();
+                }
             }
             catch (UnauthorizedAccessException)
             {
@@ -502,13 +503,14 @@ namespace TextGenerator
             string errComment = string.Empty;
             try
             {
-                // Create a StreamWriter for easy writing
-                StreamWriter streamWriter = new StreamWriter(filepath, false); // overwrite if file exists
+                // Create a StreamWriter for easy writing. It is closed even when writing throws.
+                using (StreamWriter streamWriter = new StreamWriter(filepath, false)) // overwrite if file exists
+                {
+                    streamWriter.Write(data);
+                    streamWriter.Flush();
 
-                streamWriter.Write(data);
-                streamWriter.Flush();
-
-                streamWriter.Close();
+                    streamWriter.Close();
+                }
             }
             catch (UnauthorizedAccessException)
             {
@@ -681,12 +683,20 @@ namespace TextGenerator
                     break;
 
                 case Keys.X: // cut      
+                    if (string.IsNullOrEmpty(textbox.SelectedText))
+                    {
+                        // With nothing selected there is nothing to cut, and the control's own
+                        // handling applies.
+                        return;
+                    }
                     // copy as plain text
                     Clipboard.SetText(textbox.SelectedText, TextDataFormat.Text);
 
                     // remove the selected string from the original text 
                     int start = textbox.SelectionStart;
-                    int end = textbox.SelectionStart + textbox.SelectionLength;
+                    // SelectedText gives the length in Text's characters. Mono's SelectionLength
+                    // counts each line break in the selection twice.
+                    int end = textbox.SelectionStart + textbox.SelectedText.Length;
                     textbox.Text = string.Format("{0}{1}",
                         textbox.Text.Substring(0, textbox.SelectionStart),
                         textbox.Text.Substring(end, textbox.TextLength - end));

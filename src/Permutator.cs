@@ -578,7 +578,11 @@ namespace TextGenerator {
 			MatchCollection matchesSymbols = RegexFindSymbols.Matches(pattern);
 			int index;
 			int length;
+			HashSet<string> symbolsSearched = new HashSet<string>(StringComparer.CurrentCultureIgnoreCase);
 			foreach (Match matchSymbol in matchesSymbols) {
+				// The search below finds every occurrence, so a symbol text met again is skipped.
+				if (!symbolsSearched.Add(matchSymbol.Value))
+					continue;
 				index = 0;
 				length = 0;
 				do {

@@ -232,7 +232,7 @@ namespace TextGenerator.Tests
         }
 
         [Fact]
-        public void CtrlVPastesPlainTextAtTheCaret()
+        public void CtrlVPastesAndCtrlXCutsPlainText()
         {
             RichTextBox pattern = Get<RichTextBox>("rtbPattern");
             pattern.Text = "[[a|]]";
@@ -245,6 +245,17 @@ namespace TextGenerator.Tests
             Assert.Equal("[[a|b]]", pattern.Text);
             Assert.Equal(5, pattern.SelectionStart);
             Assert.Equal("Combinations: 2", Label("tsslPermutations"));
+
+            // Ctrl+X with nothing selected leaves the text as it is.
+            Call("rtbPattern_KeyDown", pattern, new KeyEventArgs(Keys.Control | Keys.X));
+            Assert.Equal("[[a|b]]", pattern.Text);
+
+            // Ctrl+X over a line break cuts just the selection.
+            pattern.Text = "[[a|b]]\nx\ny";
+            pattern.Select(0, 9);
+            Call("rtbPattern_KeyDown", pattern, new KeyEventArgs(Keys.Control | Keys.X));
+            Assert.Equal("\ny", pattern.Text);
+            Assert.Equal("[[a|b]]\nx", Clipboard.GetText());
         }
 
         [Fact]
