@@ -36,7 +36,7 @@ namespace TextGenerator
         /// Formatted once, giving int.MaxValue with group separators: 2,147,483,647.
         /// </summary>
         private readonly string ERROR_TOO_MANY_COMBINATIONS_TEXT = string.Format("The current pattern has too many possible combinations. A maximum of {0:N0} combinations is allowed. Please revise the pattern.", int.MaxValue);
-        private readonly string ERROR_INVALID_REFERENCES_TEXT = string.Format("The current pattern has an invalid reference, or a conditional reference with members that does not match the referenced variable. Please revise the pattern.", int.MaxValue);
+        private readonly string ERROR_INVALID_REFERENCES_TEXT = "The current pattern has an invalid reference, or a conditional reference with members that does not match the referenced variable. Please revise the pattern.";
         private bool asyncWorkIsCompleted = true;
         private bool formClosePending;
         /// <summary>
@@ -344,7 +344,7 @@ namespace TextGenerator
             timer.Stop();
 
             // Status strip
-            tsslGeneratedIn.Text = string.Format("Generation cancelled.");
+            tsslGeneratedIn.Text = "Generation cancelled.";
             tsslStatistics.Visible = false;
 
             // Controls

@@ -205,7 +205,7 @@ namespace TextGenerator {
 
 			MatchCollection matchesReferences = RegexMatchReferences.Matches(pattern);
 
-			int i1, i2;
+			int i1;
 			List<string> references;
 			string identifier, referenceMembersString;
 			int referenceIdentitie;
